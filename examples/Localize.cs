@@ -1,4 +1,4 @@
-#:project ../001_pgUS/pg_US.csproj
+#:project ../pg_US/pg_US.csproj
 
 // Prints each command-line argument rendered in the pg-US pseudo-locale, one a line.
 foreach (string word in args)
