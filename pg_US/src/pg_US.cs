@@ -11,10 +11,10 @@ namespace pg_US
                 prefix = string.Empty,
                 suffix = string.Empty;
 
-            // This is also true for words with no cased letters. It sets the suffix case, so
-            // "HELLO" becomes "ELLOHAY".
+            // This is also true for words with no cased letters. It sets the case of the ay ending,
+            // so "HELLO" becomes "ELLOHAY".
             bool isupper = (s == s.ToUpperInvariant());
-            string vowelUpper = (isupper ? "AY" : "ay");
+            string ayEnding = (isupper ? "AY" : "ay");
             // Strings without letters, including the empty string, come back unchanged,
             // punctuation included.
             if (s.All(c => !char.IsLetter(c)))
@@ -36,7 +36,7 @@ namespace pg_US
                 return stripped;
 
             if ("AEIOUaeiou".Contains(stripped.Substring(0, 1)))
-                return prefix + stripped + vowelUpper + suffix;
+                return prefix + stripped + ayEnding + suffix;
 
             // Lower-case the capital before it moves, so it doesn't land mid-word, then
             // re-capitalise the new first letter. For example, "Hello," becomes "Ellohay,".
@@ -44,9 +44,9 @@ namespace pg_US
             bool startsUpper = char.IsUpper(stripped[0]);
             if (startsUpper)
             {
-                string upper = stripped.Substring(0, 1);
-                if (isupper != true) upper = upper.ToLowerInvariant();
-                stripped = upper + stripped.Substring(1);
+                string first = stripped.Substring(0, 1);
+                if (!isupper) first = first.ToLowerInvariant();
+                stripped = first + stripped.Substring(1);
             }
 
             string leading = string.Empty;
@@ -57,7 +57,7 @@ namespace pg_US
                 leading += stripped.Substring(0, 1);
                 stripped = stripped.Substring(1);
             }
-            stripped = stripped + leading + vowelUpper;
+            stripped = stripped + leading + ayEnding;
             if (startsUpper)
             {
                 stripped = stripped.Substring(0, 1).ToUpperInvariant() +
